@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The fields are declared but Start leaves them unset.
+/// Centres its text across the screen.
 /// </summary>
 public class CenterText : MonoBehaviour {
 	
@@ -11,6 +11,9 @@ public class CenterText : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	
+		sizeScreen=Screen.width;
+		sizeText=guiText.GetScreenRect().width;
+		posx=0.5f - sizeText/sizeScreen*0.5f;
+		transform.position=new Vector3(posx,transform.position.y,transform.position.z);
 	}
 }

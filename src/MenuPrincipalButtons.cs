@@ -25,6 +25,9 @@ public class MenuPrincipalButtons : MonoBehaviour {
 		//Init Appodeal
 		const string appKey = "YOUR_APPODEAL_APP_KEY";
         Appodeal.initialize(appKey);
+		
+		//Init Airpush
+		Airpush.Init();
 	}
 	
 	// Use this for initialization

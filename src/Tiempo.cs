@@ -59,9 +59,9 @@ public class Tiempo : MonoBehaviour {
 			
 			if(timeToFinish>40){
 				CheckMaterial(verde);	
-			}else if(timeToFinish<40 && timeToFinish>20){
+			}else if(timeToFinish<=40 && timeToFinish>20){
 				CheckMaterial(naranja);	
-			}else if(timeToFinish<20 && timeToFinish>0){
+			}else if(timeToFinish<=20 && timeToFinish>0){
 				CheckMaterial(rojo);	
 			}else{
 				
