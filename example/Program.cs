@@ -54,6 +54,9 @@ public static class Program {
 			}else{
 				GameObject player=GameObject.FindGameObjectWithTag("Player");
 				object other=words[0]=="enter" && player!=null ? player.GetComponent<Collider>() : null;
+				// A trigger whose collider is off gets no more entries.
+				Collider trigger=target.GetComponent<Collider>();
+				if(words[0]=="enter" && trigger!=null && !trigger.enabled) return;
 				foreach(MonoBehaviour b in target.GetComponents<MonoBehaviour>()) Engine.Run(b,words[0]=="click" ? "OnMouseDown" : "OnTriggerEnter",other);
 			}
 			break;

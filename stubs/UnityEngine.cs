@@ -417,8 +417,8 @@ public static class Engine {
 				Print("Level '"+name+"' couldn't be loaded");
 			}else{
 				foreach(GameObject go in objects.ToArray()) Remove(go);
-				scene=name;
-				Print("LoadLevel "+name);
+				scene=scenes.Keys.First(k => string.Equals(k,name,StringComparison.OrdinalIgnoreCase));
+				Print("LoadLevel "+scene);
 				build();
 			}
 		}
