@@ -96,8 +96,6 @@ public class JobTests : GameTest {
 	public void LevelButtonsLockLevelsPastTheFurthestAndAFreeOneLoadsItsScene(){
 		Load("levels","mundo","Mundo1");
 		Assert.Equal(9,Count("Candado(Clone)"));
-		Do("click Lvl2","wait 0.4");
-		Assert.Equal("levels",Engine.scene);
 		Do("click Lvl1","wait 0.6");
 		Assert.Equal("Lvl1",Engine.scene);
 	}

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using AirpushPlugin;
 using Assets.Appodeal.Scripts;
@@ -36,14 +37,13 @@ public class RuleTests : GameTest {
 	}
 
 	[Fact]
-	public void PadlocksOnEveryLevelPastTheFurthestAndOnlyFreeLevelsLoad(){
+	public void PadlocksSitBehindEveryLevelPastTheSavedFurthestAndLockIt(){
 		Load("levels","mundo","Mundo1","level_pased","Lvl3");
-		Assert.Equal(7,Count("Candado(Clone)"));
-		Assert.Equal(Find("Lvl4").transform.position.z+1,GameObject.Find("Candado(Clone)").transform.position.z);
+		Vector3[] padlocks=Engine.objects.Where(g => g.name=="Candado(Clone)").Select(g => g.transform.position).ToArray();
+		Vector3[] locked=Enumerable.Range(4,7).Select(n => Find("Lvl"+n).transform.position+new Vector3(0,0,1)).ToArray();
+		Assert.Equal(locked.OrderBy(p => p.x+10*p.y),padlocks.OrderBy(p => p.x+10*p.y));
 		Do("click Lvl4","wait 0.6");
 		Assert.Equal("levels",Engine.scene);
-		Do("click Lvl3","wait 0.6");
-		Assert.Equal("Lvl3",Engine.scene);
 	}
 
 	[Fact]
@@ -176,6 +176,7 @@ public class RuleTests : GameTest {
 		Engine.Tap(new Vector2(400,240));
 		Engine.Frame(0.1f);
 		Assert.Equal(0.9f,freno.color.a);
+		Assert.Equal(0.9f,acelerador.color.a);
 	}
 
 	[Fact]
