@@ -18,8 +18,10 @@ public static class Program {
 		}
 	}
 
-	// The stars file lands beside the data folder, in the given folder.
+	// An 800x480 screen; the stars file lands beside the data folder, in the given folder.
 	public static void Start(string folder){
+		Screen.width=800;
+		Screen.height=480;
 		Application.dataPath=Path.Combine(folder,"Data");
 		Application.persistentDataPath=Path.Combine(folder,"files");
 		Scenes.Register();

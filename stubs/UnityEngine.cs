@@ -305,8 +305,8 @@ public static class Time {
 }
 
 public static class Screen {
-	public static int width=800;
-	public static int height=480;
+	public static int width;
+	public static int height;
 }
 
 public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer }

@@ -16,8 +16,6 @@ public abstract class GameTest : IDisposable {
 
 	protected GameTest(){
 		Engine.Reset();
-		Screen.width=800;
-		Screen.height=480;
 		DisplayMetricsAndroid.Density=1;
 		MobileCoreManager.instance=new MobileCoreManager();
 		AdmobPlugin.interstitialReady=false;
