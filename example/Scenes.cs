@@ -126,7 +126,7 @@ public static class Scenes {
 	}
 
 	static void Lvl(){
-		Obj("Main Camera",0,5,-10,"MainCamera").AddComponent<Camera>().gameObject.AddComponent<SeguirCoche>();
+		MainCamera(0,5,-10).gameObject.AddComponent<SeguirCoche>();
 		Obj("Suelo",0,0,0,"suelo");
 		global::Lvl start=Obj("Level",0,0,0).AddComponent<global::Lvl>();
 		start.Jeep=Car("Jeep");
