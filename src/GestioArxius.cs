@@ -60,7 +60,7 @@ public class GestioArxius: MonoBehaviour{
      }
 	
 	public static void ReplaceLine(string replace,int line,string filename){
-		string[] levels= new string[30];
+		string[] levels= readStringFromFile(filename);
 		string path = pathForDocumentsFile(filename);
 		if(File.Exists(path)){
 		 FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.ReadWrite);
@@ -82,8 +82,7 @@ public class GestioArxius: MonoBehaviour{
 		 reader.Close();
 		 fileStream.Close();
 			}
-			// The file is written even if it does not exist, and then every line except the
-			// replaced one is empty.
+			// A missing file was created above with every level at zero stars.
 			writeStringToFile(levels, filename);
 	}
 

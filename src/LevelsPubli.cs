@@ -52,12 +52,12 @@ public class LevelsPubli : MonoBehaviour {
 		// A size fits if it leaves more than 10 pixels beside the 150 pixel button. With density 2
 		// on a 900 pixel screen, 900-640-150 gives 110, so BANNER is chosen. If nothing fits,
 		// bannerType keeps its default.
-		if((Screen.width-320*densitat-150)>10){
-			bannerType=AdSize.BANNER;
+		if((Screen.width-728*densitat-150)>10){
+			bannerType=AdSize.IAB_LEADERBOARD;
 		}else if((Screen.width-468*densitat-150)>10){
 			bannerType=AdSize.IAB_BANNER;
-		}else if((Screen.width-728*densitat-150)>10){
-			bannerType=AdSize.IAB_LEADERBOARD;
+		}else if((Screen.width-320*densitat-150)>10){
+			bannerType=AdSize.BANNER;
 		}
 		
 		

@@ -44,12 +44,12 @@ public class MenuPrincipalButtons : MonoBehaviour {
 		
 		
 		
-		if(Input.touchCount>0){
+		if(Input.touchCount>0 && Input.GetTouch(0).phase==TouchPhase.Began){
 			
 			
 			RaycastHit hit;
 			
-			// The first touch is tested on every frame it lasts, not just when it begins.
+			// The first touch is tested only on the frame it begins.
 			Ray ray=Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
 			//fem el raycast per trobarns amb el botó que hem clicat
 	

@@ -24,7 +24,7 @@ public class MoveLeft : MonoBehaviour {
 		isButtonPressed=false;
 
 		sound = this.GetComponent<AudioSource>();
-		actualScale=transform.localScale;
+		actualScale=transform.root.localScale;
 	}
 	
 	// Update is called once per frame
@@ -58,9 +58,8 @@ public class MoveLeft : MonoBehaviour {
 			elapsedTime+=Time.deltaTime;
 			if(elapsedTime>0.3f){
 
-				// Only this object's own scale is restored, but the shrink was applied to the
-				// root, so a root that is not this object stays shrunk.
-				transform.localScale=actualScale;
+				// The root's scale, which the press shrank, is restored.
+				transform.root.localScale=actualScale;
 				elapsedTime=0f;
 				isButtonPressed=false;
 			}

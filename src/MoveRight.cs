@@ -20,7 +20,7 @@ public class MoveRight : MonoBehaviour {
 		isButtonPressed=false;
 
 		sound = this.GetComponent<AudioSource>();
-		actualScale=transform.localScale;
+		actualScale=transform.root.localScale;
 
 	}
 	
@@ -50,7 +50,7 @@ public class MoveRight : MonoBehaviour {
 			if(elapsedTime>0.3f){
 
 				// Restores the scale saved in Start after the 0.3 s press feedback.
-				transform.localScale=actualScale;
+				transform.root.localScale=actualScale;
 				elapsedTime=0f;
 				isButtonPressed=false;
 			}

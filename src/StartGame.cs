@@ -29,9 +29,7 @@ public class StartGame : MonoBehaviour {
 					if (Physics.Raycast(Camera.main.transform.position, Vector3.forward, out hitInfo)) {
 						
 						PlayerPrefs.SetString("coche",hitInfo.collider.tag);	
-						// The touch path always goes to "levels", while the mouse path picks the
-						// scene by world through SelectLevelsStage.
-						PlayerPrefs.SetString("selected_lvl","levels");						
+						SelectLevelsStage();						
 						isButtonPressed=true;	
 						sound.Play();
 						transform.root.localScale= new Vector3(transform.root.localScale.x-0.01f,transform.root.localScale.y-0.01f,transform.root.localScale.z);

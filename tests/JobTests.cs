@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using AirpushPlugin;
 using UnityEngine;
@@ -81,6 +82,9 @@ public class JobTests : GameTest {
 		Do("tap Right","wait 3","tap ButtonRun","wait 0.4");
 		Assert.Equal("Jeep",PlayerPrefs.GetString("coche"));
 		Assert.Equal("levels",Engine.scene);
+		Load("Select car","mundo","Mundo2");
+		Do("tap ButtonRun","wait 0.4");
+		Assert.Equal("levels2",Engine.scene);
 	}
 
 	[Fact]
@@ -126,8 +130,8 @@ public class JobTests : GameTest {
 	public void LevelMenuPlacesItsBackButtonBesideTheBannerAndGoesBackToTheMainMenu(){
 		MobileCoreManager.instance.beginShowBanners=true;
 		Load("levels","mundo","Mundo1");
-		Assert.True(Printed("Admob CreateBanner 320x50 BOTTOM_RIGHT"));
-		Assert.Equal(320,Get<GUITexture>("Button").pixelInset.x);
+		Assert.True(Printed("Admob CreateBanner 468x60 BOTTOM_RIGHT"));
+		Assert.Equal(172,Get<GUITexture>("Button").pixelInset.x);
 		Do("tap Button","wait 0.4");
 		Assert.Equal("MenuPrincipal",Engine.scene);
 	}
@@ -250,6 +254,9 @@ public class JobTests : GameTest {
 		lines=GestioArxius.readStringFromFile("mundo1");
 		Assert.Equal(new[]{ "level 1 :0 ","level 2 :1","level 3 :0 " },lines.Take(3));
 		Assert.Equal(30,lines.Count(l => l!=null));
+		File.Delete(Path.Combine(folder,"mundo1"));
+		GestioArxius.ReplaceLine("level 3 :2",2,"mundo1");
+		Assert.Equal(new[]{ "level 2 :0 ","level 3 :2","level 4 :0 " },StarsFile().Skip(1).Take(3));
 	}
 
 	[Fact]

@@ -99,7 +99,7 @@ public class RuleTests : GameTest {
 	}
 
 	[Fact]
-	public void LevelMenuBannerIsTheSmallBannerBesideTheButtonWhenItFits(){
+	public void LevelMenuBannerIsTheWidestThatLeavesTenPixelsBesideTheButton(){
 		MobileCoreManager.instance.beginShowBanners=true;
 		foreach(var (width,density,banner,x) in new[]{ (481,1f,"320x50",1f),(480,1f,"no size",0f),(800,2f,"no size",0f) }){
 			Screen.width=width;
