@@ -182,7 +182,6 @@ public class JobTests : GameTest {
 
 	[Fact]
 	public void FinishShowsTheFinishScreenSavesTheRunAndGoesBackToTheLevelMenu(){
-		GestioArxius.readStringFromFile("mundo1");
 		Load("Lvl1","selected_lvl","Lvl1","mundo","Mundo1");
 		Do("enter Meta");
 		Assert.Equal(1,Count("PantallaFinal(Clone)"));

@@ -13,7 +13,6 @@ public class RuleTests : GameTest {
 
 	[Fact]
 	public void StarsByTimeLeftAtTheThirtyAndTwentyBoundaries(){
-		GestioArxius.readStringFromFile("mundo1");
 		foreach(var (time,stars) in new[]{ (30f,"3"),(29.9f,"2"),(20f,"2"),(19.9f,"1") }){
 			Load("Lvl1","selected_lvl","Lvl1","mundo","Mundo1");
 			Get<Tiempo>("Tiempo").timeToFinish=time;
@@ -24,7 +23,6 @@ public class RuleTests : GameTest {
 
 	[Fact]
 	public void FinishAdvancesProgressOnlyFromTheFurthestLevelAndGoesBackToItsWorldsMenu(){
-		GestioArxius.readStringFromFile("mundo1");
 		Load("Lvl12","selected_lvl","Lvl12","mundo","Mundo2","level_pased","Lvl15");
 		Do("enter Meta");
 		Assert.Equal("Lvl15",PlayerPrefs.GetString("level_pased"));
