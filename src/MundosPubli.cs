@@ -21,9 +21,9 @@ public class MundosPubli : MonoBehaviour {
 		float density= DisplayMetricsAndroid.Density;
 		
 		// The widest banner that fits with more than 10 px to spare is chosen; for example, at
-		// density 2 an 1600 px screen takes LEADERBOARD (1600 - 1456 = 144).
+		// density 2 an 1600 px screen takes IAB_LEADERBOARD (1600 - 1456 = 144).
 		if(Screen.width-728f*density>10){
-			bannerType=AdSize.LEADERBOARD;
+			bannerType=AdSize.IAB_LEADERBOARD;
 		}
 		else if(Screen.width-468f*density>10){
 			bannerType=AdSize.IAB_BANNER;
@@ -57,7 +57,7 @@ public class MundosPubli : MonoBehaviour {
 		else if(bannerType.Equals(AdSize.IAB_BANNER)){
 			marginY= 60f*DisplayMetricsAndroid.Density;
 		}
-		else if(bannerType.Equals(AdSize.LEADERBOARD)){
+		else if(bannerType.Equals(AdSize.IAB_LEADERBOARD)){
 			marginY= 90f*DisplayMetricsAndroid.Density;
 		}
 		

@@ -22,18 +22,18 @@ public class SelectCarPubli : MonoBehaviour
 	void calculateBannerType(){
 		float density = DisplayMetricsAndroid.Density;
 		// Picks the widest banner whose width in density-scaled pixels fits the screen; at density
-		// 2, 728*2 = 1456 pixels are needed for Leaderboard. If none fits, bannerType keeps its
+		// 2, 728*2 = 1456 pixels are needed for IAB_LEADERBOARD. If none fits, bannerType keeps its
 		// earlier value.
-		if(Screen.width - 728 * density > 0) bannerType = AdSize.Leaderboard;
-		else if(Screen.width - 468 * density > 0) bannerType = AdSize.IABBanner;
-		else if(Screen.width - 320 * density > 0) bannerType = AdSize.Banner;
+		if(Screen.width - 728 * density > 0) bannerType = AdSize.IAB_LEADERBOARD;
+		else if(Screen.width - 468 * density > 0) bannerType = AdSize.IAB_BANNER;
+		else if(Screen.width - 320 * density > 0) bannerType = AdSize.BANNER;
 	}
 	
 	void setButtonsPosition(){
 		float pixels = 0;
-		if(this.bannerType.Equals(AdSize.Banner)) pixels = 50 * DisplayMetricsAndroid.Density;
-		else if(this.bannerType.Equals(AdSize.IABBanner)) pixels = 60 * DisplayMetricsAndroid.Density;
-		else if(this.bannerType.Equals(AdSize.Leaderboard)) pixels = 90 * DisplayMetricsAndroid.Density;
+		if(this.bannerType.Equals(AdSize.BANNER)) pixels = 50 * DisplayMetricsAndroid.Density;
+		else if(this.bannerType.Equals(AdSize.IAB_BANNER)) pixels = 60 * DisplayMetricsAndroid.Density;
+		else if(this.bannerType.Equals(AdSize.IAB_LEADERBOARD)) pixels = 90 * DisplayMetricsAndroid.Density;
 		// Buttons and their labels sit the banner's height above the bottom edge; each label is
 		// centred in its 150x50 button.
 		GameObject.Find("ButtonBack").guiTexture.pixelInset = new Rect(50,pixels,150,50);

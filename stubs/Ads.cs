@@ -4,8 +4,8 @@
 using UnityEngine;
 
 namespace Plugins.Admob {
-	// Both spellings that the scripts use; the default value is none of them.
-	public enum AdSize { Banner=1, IABBanner, Leaderboard, BANNER=Banner, IAB_BANNER=IABBanner, LEADERBOARD=Leaderboard, IAB_LEADERBOARD=Leaderboard }
+	// The default value is none of the sizes.
+	public enum AdSize { BANNER=1, IAB_BANNER, IAB_LEADERBOARD }
 
 	public enum AdPosition { BOTTOM_CENTER, BOTTOM_RIGHT }
 
@@ -13,7 +13,7 @@ namespace Plugins.Admob {
 		public static bool interstitialReady;
 		public static void Init(string bannerId, string interstitialId){ Engine.Print("Admob Init"); }
 		public static void CreateBanner(AdSize size, AdPosition position){
-			string pixels=size==AdSize.Banner ? "320x50" : size==AdSize.IABBanner ? "468x60" : size==AdSize.Leaderboard ? "728x90" : "no size";
+			string pixels=size==AdSize.BANNER ? "320x50" : size==AdSize.IAB_BANNER ? "468x60" : size==AdSize.IAB_LEADERBOARD ? "728x90" : "no size";
 			Engine.Print("Admob CreateBanner "+pixels+" "+position);
 		}
 		public static void DestroyBanner(){ Engine.Print("Admob DestroyBanner"); }
