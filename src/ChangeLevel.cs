@@ -78,7 +78,7 @@ public class ChangeLevel : MonoBehaviour {
 			isTimeActive=true;
 			//contemplem que es el 3r mon ja que tenim una part mes travessable
 			if(PlayerPrefs.GetString("mundo").Equals("Mundo3")){
-				Transform contenedor= (Transform) Instantiate(container) as Transform;
+				Transform contenedor= Instantiate(container) as Transform;
 				contenedor.transform.position=new Vector3(236.2f,-2.36f,244.1f);
 			}else{
 				Instantiate(container,new Vector3(235.27f,-0.1122093f,240.5509f),transform.rotation);
@@ -123,7 +123,7 @@ public class ChangeLevel : MonoBehaviour {
 			
 		DrawStars(num_stars);
 		
-		string line="level "+estat+" :"+ num_stars+string.Empty;
+		string line="level "+estat+" :"+ num_stars;
 		
 		//substituim la linia
 		GestioArxius.ReplaceLine(line,estat-1,"mundo1");

@@ -46,7 +46,7 @@ public class Estrella2 : MonoBehaviour {
 		if(!isParticlesInstanciated){
 			if(elapsedTime>0.7f){
 				estrella_disparo.Play();
-				p=(ParticleEmitter) Instantiate(particles,posParticle,transform.rotation) as ParticleEmitter;
+				p=Instantiate(particles,posParticle,transform.rotation) as ParticleEmitter;
 				isParticlesInstanciated=true;
 				Debug.Log(p.transform.position);
 			}

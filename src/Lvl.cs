@@ -42,9 +42,9 @@ public class Lvl : MonoBehaviour {
 		
 		// Any value other than Matv spawns the Jeep.
 		if(PlayerPrefs.GetString("coche").Equals("Matv")){
-			transformCar=(Transform) Instantiate(Matv,posVol,transform.rotation) as Transform;
+			transformCar=Instantiate(Matv,posVol,transform.rotation) as Transform;
 		}else{
-			transformCar=(Transform) Instantiate(Jeep,posVol,transform.rotation) as Transform;
+			transformCar=Instantiate(Jeep,posVol,transform.rotation) as Transform;
 		}//else
 		
 		Camera.main.SendMessage("SetTarget",transformCar.FindChild("target"));
