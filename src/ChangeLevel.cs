@@ -182,7 +182,7 @@ public class ChangeLevel : MonoBehaviour {
 	
 	private void DrawStar(Vector3 pos){
 	
-		Transform estrella= (Transform) Instantiate(star,pos,transform.rotation) as Transform;
+		Transform estrella= Instantiate(star,pos,transform.rotation) as Transform;
 		// contador is incremented only after this call, so the stars get 1, 2 and 3.
 		estrella.GetComponent<Estrella2>().PosStar(contador+1);
 		

@@ -43,8 +43,7 @@ public class GestioArxius: MonoBehaviour{
          FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
  
          StreamReader reader = new StreamReader(fileStream);
-         string lvl=null;
-			lvl=reader.ReadLine();
+         string lvl=reader.ReadLine();
          // Reads at most 30 lines; a shorter file leaves the remaining entries null.
          for(int i=0;lvl!=null && i<30;i++){
 			levels[i]=lvl;
@@ -66,8 +65,7 @@ public class GestioArxius: MonoBehaviour{
 		 FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.ReadWrite);
 		
 		 StreamReader reader = new StreamReader(fileStream);
-		 string lvl=null;
-			lvl=reader.ReadLine();
+		 string lvl=reader.ReadLine();
 		 for(int i=0;lvl!=null && i<30;i++){
 			// Line indexes start at 0; only that line is replaced and every other line is copied.
 			if(i==line){

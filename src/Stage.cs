@@ -21,9 +21,8 @@ public class Stage : MonoBehaviour {
 			if (ptouch.phase == TouchPhase.Began) {
 				if(this.guiTexture.HitTest(Input.GetTouch(0).position)){				
 					sound.Play();	
-					string name = this.transform.name;
 				
-					SelectStage(name);
+					SelectStage(this.transform.name);
 					transform.root.localScale= new Vector3(transform.root.localScale.x-0.01f,transform.root.localScale.y-0.01f,transform.root.localScale.z);
 					isButtonPressed=true;
 				}
@@ -39,9 +38,8 @@ public class Stage : MonoBehaviour {
 
 	void OnMouseDown(){
 		sound.Play();	
-		string name = this.transform.name;
 	
-		SelectStage(name);
+		SelectStage(this.transform.name);
 		transform.root.localScale= new Vector3(transform.root.localScale.x-0.01f,transform.root.localScale.y-0.01f,transform.root.localScale.z);
 		isButtonPressed=true;
 	}

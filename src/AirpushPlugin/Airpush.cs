@@ -32,8 +32,7 @@ public class Airpush {
 		
 	
 	public static bool IsSmartWallReady(){
-		bool result=plugin.Call<bool>("isSmartWallReady");	
-		return result;
+		return plugin.Call<bool>("isSmartWallReady");
 	}
 	
 }
