@@ -59,8 +59,11 @@ public class GestioArxius: MonoBehaviour{
      }
 	
 	public static void ReplaceLine(string replace,int line,string filename){
-		string[] levels= readStringFromFile(filename);
+		string[] levels= new string[30];
 		string path = pathForDocumentsFile(filename);
+		if(!File.Exists(path)){
+			CreateFile(filename);
+		}
 		if(File.Exists(path)){
 		 FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.ReadWrite);
 		
